@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TransgenTextureSize
+{
+    public partial class App : Application
+    {
+    }
+}
