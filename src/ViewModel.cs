@@ -97,7 +97,7 @@ namespace TransgenTextureSize
             string copyText = "";
             foreach (InstanceData item in InstanceList)
             {
-                copyText = copyText + item.Name + "   " + item.Size.ToString() + "   " + item.Type + "\n" + "\r";
+                copyText = copyText + item.Name + "   " + item.Size.ToString() + "   " + item.Type + "\r" + "\n";
             } 
             Clipboard.SetText(copyText);
         }
