@@ -64,8 +64,7 @@ namespace TransgenTextureSize
                 {
                     // int.Parse throws on a non-integer count, which aborts construction of the
                     // view model.
-                    TextureData itemDatas = new TextureData(childNode.GetAttribute("name"), int.Parse(childNode.GetAttribute("differentSizes")));
-                    TextureList.Add(itemDatas);
+                    TextureList.Add(new TextureData(childNode.GetAttribute("name"), int.Parse(childNode.GetAttribute("differentSizes"))));
                 }
             }
         }
