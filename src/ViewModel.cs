@@ -79,12 +79,12 @@ namespace TransgenTextureSize
                 XmlElement xNode = xDoc.DocumentElement.SelectSingleNode("Texture[@name=\"" + SelectedTextureItem.Name + "\"]") as XmlElement;
                 if (xNode != null)
                 {
-                    foreach (XmlElement sizeNodes in xNode.SelectNodes("Size"))
+                    foreach (XmlElement sizeNode in xNode.SelectNodes("Size"))
                     {
-                        foreach (XmlElement instanceNodes in sizeNodes.SelectNodes("Instance"))
+                        foreach (XmlElement instanceNode in sizeNode.SelectNodes("Instance"))
                         {
                             // Each instance takes its size from the enclosing Size element.
-                            InstanceList.Add(new InstanceData(instanceNodes.GetAttribute("name"), int.Parse(sizeNodes.GetAttribute("value")), instanceNodes.GetAttribute("type")));
+                            InstanceList.Add(new InstanceData(instanceNode.GetAttribute("name"), int.Parse(sizeNode.GetAttribute("value")), instanceNode.GetAttribute("type")));
                         }
                     }
                 }
