@@ -96,7 +96,7 @@ namespace TransgenTextureSize
             string copyText = "";
             foreach (InstanceData item in InstanceList)
             {
-                copyText = copyText + item.Name + "   " + item.Size.ToString() + "   " + item.Type + "\r" + "\n";
+                copyText = copyText + item.Name + "   " + item.Size.ToString() + "   " + item.Type + "\r\n";
             } 
             Clipboard.SetText(copyText);
         }
